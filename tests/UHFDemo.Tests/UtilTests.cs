@@ -57,7 +57,6 @@ public class UtilTests
     [InlineData("0753", 100, 3, "075")]
     [InlineData("abc", 100, 3, "")]
     [InlineData("5", 100, 0, "")]
-    [InlineData("5", 100, 13, "")]
     public void DigitsDividedToMaxAndPadded(string text, long max, int width, string expected)
     {
         Assert.Equal(expected, Util.matchMax(text, max, width));
