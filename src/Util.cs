@@ -19,8 +19,7 @@ namespace UHFDemo
         /// </summary>
         public static byte hexToByte(string hex)
         {
-            byte byteHigh = byte.Parse(hex, System.Globalization.NumberStyles.HexNumber);
-            return byteHigh;
+            return byte.Parse(hex, System.Globalization.NumberStyles.HexNumber);
         }
 
         private static bool isHexDigit(char c)
