@@ -108,7 +108,7 @@ namespace UHFDemo
         /// </summary>
         public static string formatToHexString(string text)
         {
-            string tmp = "";
+            string digits = "";
             string hex = "";
 
             int length = text.Length;
@@ -116,21 +116,21 @@ namespace UHFDemo
             {
                 if ((text[i] >= '0' && text[i] <= '9') || (text[i] >= 'A' && text[i] <= 'F') || (text[i] >= 'a' && text[i] <= 'f'))
                 {
-                    tmp += text[i];
+                    digits += text[i];
                 }
             }
 
-            length = tmp.Length;
+            length = digits.Length;
             if (length != 0)
             {
-                hex += tmp[0];
+                hex += digits[0];
                 for (int i = 1; i < length; i++)
                 {
                     if (i % 2 == 0)
                     {
                         hex += " ";
                     }
-                    hex += tmp[i];
+                    hex += digits[i];
                 }
             }
 
